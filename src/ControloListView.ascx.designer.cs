@@ -1,0 +1,9 @@
+namespace EFDataPager.UserControls
+{
+    public partial class ControloListView
+    {
+        protected global::EFDataPager.UserControls.ControloDataPager ControloDataPager1;
+
+        protected global::System.Web.UI.WebControls.ListView listviewNoticias;
+    }
+}
