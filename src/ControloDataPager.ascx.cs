@@ -104,6 +104,8 @@ namespace EFDataPager.UserControls
         {
             if (!Page.IsPostBack)
             {
+                CurrentRow = 0;
+                CurrentPage = 0;
                 FirstPage.Visible = false;
                 PreviousPage.Visible = false;
                 NextPage.Visible = true;

@@ -99,6 +99,14 @@ namespace EFDataPager.Tests
             AssertShows(page, 0, 4, "NextPage", "LastPage");
         }
 
+        [Fact]
+        public async Task ReopeningTheListStartsThePagerAtTheFirstPage()
+        {
+            await Click(await Click(await client.GetStringAsync("Lista.aspx"), "NextPage"), "NextPage");
+            string page = await Click(await client.GetStringAsync("Lista.aspx"), "NextPage");
+            AssertShows(page, 5, 9, AllButtons);
+        }
+
         private static void AssertShows(string page, int first, int last, params string[] buttons)
         {
             var ids = Regex.Matches(page, @"<h3>(\d+) - Titulo \1</h3>\s*<p>Descricao \1</p>").Select(m => int.Parse(m.Groups[1].Value));
