@@ -54,9 +54,9 @@ namespace EFDataPager.UserControls
 
         public int PageSize { get; set; }
         public int RowCount { get; set; }
-        public static int CurrentRow { get; set; }
-        public static int CurrentPage { get; set; }
-        public static int PageCount { get; set; }
+        public int CurrentRow { get { return (int)(ViewState["CurrentRow"] ?? 0); } set { ViewState["CurrentRow"] = value; } }
+        public int CurrentPage { get { return (int)(ViewState["CurrentPage"] ?? 0); } set { ViewState["CurrentPage"] = value; } }
+        public int PageCount { get; set; }
 
         protected void FirstPage_Click(object sender, ImageClickEventArgs e)
         {
@@ -95,7 +95,7 @@ namespace EFDataPager.UserControls
             CurrentPage = PageCount;
             TestActiveSettings();
             int rest = RowCount % PageSize;
-            int v = RowCount - rest;
+            int v = rest == 0 ? RowCount - PageSize : RowCount - rest;
             CurrentRow = v;
             OnLast(this.PageSize, RowCount, v, CurrentPage, PageCount);
         }

@@ -88,6 +88,8 @@ namespace EFDataPager.Tests
             AssertShows(page, 0, 4, "NextPage", "LastPage");
             page = await Click(page, "NextPage");
             AssertShows(page, 5, 9, AllButtons);
+            // another visitor opening the list must not move this one's page
+            await client.GetStringAsync("Lista.aspx");
             page = await Click(page, "NextPage");
             AssertShows(page, 10, 14, AllButtons);
             page = await Click(page, "LastPage");
