@@ -49,7 +49,7 @@ namespace EFDataPager.BusinessObjects
             for (int i = 0; i < 18; i++)
             {
                 // popular lsdados
-                DadosMock item = new DadosMock(i, string.Format("Titulo {0}", i), string.Format("Descricao {1}", i, i));
+                DadosMock item = new DadosMock(i, string.Format("Titulo {0}", i), string.Format("Descricao {0}", i));
                 lsdados.Add(item);
             }
 
