@@ -58,9 +58,8 @@ namespace EFDataPager.UserControls
         private int GetNumberOfRows()
         {
             DadosMock mockdados = new DadosMock();
-            int rowCount = mockdados.ObterRowCount();
 
-            return rowCount;
+            return mockdados.ObterRowCount();
         }
     }
 }

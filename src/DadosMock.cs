@@ -53,16 +53,12 @@ namespace EFDataPager.BusinessObjects
                 lsdados.Add(item);
             }
 
-            IQueryable<DadosMock> q = lsdados.ToArray().Skip(currentRow).Take(pageSize).AsQueryable();
-
-            return q;
+            return lsdados.ToArray().Skip(currentRow).Take(pageSize).AsQueryable();
         }
 
         public int ObterRowCount()
         {
-            int rowCount = this.ObterDadosMock().Count();
-
-            return rowCount;
+            return this.ObterDadosMock().Count();
         }
     }
 }
