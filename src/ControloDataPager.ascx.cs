@@ -94,8 +94,7 @@ namespace EFDataPager.UserControls
         {
             CurrentPage = PageCount;
             TestActiveSettings();
-            int rest = RowCount % PageSize;
-            int v = rest == 0 ? RowCount - PageSize : RowCount - rest;
+            int v = PageCount * PageSize;
             CurrentRow = v;
             OnLast(this.PageSize, RowCount, v, CurrentPage, PageCount);
         }
